@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class changetexture : MonoBehaviour {
+	public static bool park;
+}
