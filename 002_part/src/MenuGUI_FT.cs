@@ -234,19 +234,18 @@ public class MenuGUI_FT : MonoBehaviour
     }
 
     /// <summary>
-    /// Hides the lock overlay for every level below the unlocked count. With J = 4, locks 0 to 2
-    /// are hidden and 3 onward are shown.
+    /// Hides the lock overlay for every level within the unlocked count. With J = 4, locks 0 to 3
+    /// are hidden and 4 onward are shown.
     /// </summary>
     private void CheckAllLocks()
     {
         int J = PlayerPrefs.GetInt(gameEnum.LevelsUnlocked);
         print("J :" + J);
-        // Covers indices 0 to 10 only, so LevelsLock[11] is never toggled here.
-        for (int i = 0; i < 11; i++)
+        // Covers all 12 indices, 0 to 11.
+        for (int i = 0; i < 12; i++)
         {
-            // The comparison is i < J - 1 because J is one-based while i is zero-based. Level i +
-            // 1 is open when i + 1 <= J, but this test also keeps lock J - 1 shown.
-            if (i < J - 1)
+            // J is one-based while i is zero-based: level i + 1 is open when i + 1 <= J.
+            if (i < J)
             {
                 LevelsLock[i].gameObject.SetActive(false);
             }
