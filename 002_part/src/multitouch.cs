@@ -141,9 +141,11 @@ public class multitouch : MonoBehaviour
 	        
 			if(Input.GetMouseButtonDown(0))
 			{
+				MovementControl(Input.mousePosition);
 			}
 			if(Input.GetMouseButtonUp(0))
 			{
+				MovementControl2(Input.mousePosition);
 			}
 			#endregion tab
 			
