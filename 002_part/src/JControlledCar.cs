@@ -65,9 +65,9 @@ public class JControlledCar : JCar
 	public static bool landmite = false;
 	private bool obsOnTruck = false;
 	public static bool disableLoadDrag = false;
-	GameObject fallingston;
-	GameObject fallingston1;
-	GameObject fallingston2;
+	public GameObject fallingston;
+	public GameObject fallingston1;
+	public GameObject fallingston2;
 	public static GUITexture levelfailbg;
 	private GUITexture replay;
 	private GUITexture homebtn;
