@@ -78,6 +78,8 @@ public class Levelcomplete : MonoBehaviour
 		// The level after the one just finished, e.g. finishing level 4 gives 5.
 		unlocklevel = nextlevel;
 		unlocklevel ++;
+		// Rates the run first, so levelscore holds this run's score when it is added.
+		showRating();
 		PlayerPrefs.SetInt(gameEnum.Score, PlayerPrefs.GetInt(gameEnum.Score) + levelscore + timebonus+goodsscore);//Playerprefs related work
 		
 		
@@ -110,7 +112,6 @@ public class Levelcomplete : MonoBehaviour
 			PlayerPrefs.SetString(gameEnum.Truck5UnLocked,"true");
 		}
 
-		showRating();
 		storeBestTime ();
 		// The level-complete page action fires 1.6 s after the panel appears.
 		Invoke("LevelCompleteAd",1.6f);
@@ -525,7 +526,7 @@ public class Levelcomplete : MonoBehaviour
 			draw3Stars = true;
 			
 			levelscore = 5000;
-		}else if ( _totalSecs > 120 && _totalSecs < 180)
+		}else if ( _totalSecs >= 120 && _totalSecs < 180)
 		{
 			print("SHOW 2 STARS");
 			GUI_LevelCmpltd.myScript.Star2Tweeen();
