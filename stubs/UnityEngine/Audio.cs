@@ -1,0 +1,20 @@
+// Stand-in of the Unity engine, for running the game's scripts without Unity.
+// Nothing is heard; sources only remember whether they play.
+
+namespace UnityEngine
+{
+	public class AudioSource : Behaviour
+	{
+		public bool isPlaying { get; private set; }
+
+		public void Play() { isPlaying = true; }
+		public void Stop() { isPlaying = false; }
+	}
+
+	public class AudioListener : Behaviour
+	{
+		public static float volume = 1f;
+
+		internal static void ResetState() { volume = 1f; }
+	}
+}

@@ -1,0 +1,97 @@
+// Stand-in of the Unity engine, for running the game's scripts without Unity.
+// Components, behaviours and the scripts' MonoBehaviour base with invokes and coroutines.
+using System;
+using System.Collections;
+using System.Reflection;
+
+namespace UnityEngine {
+	public class Component : Object {
+		internal GameObject owner;
+
+		public GameObject gameObject { get { return owner; } }
+		public Transform transform { get { return owner.transform; } }
+		public override string name { get { return owner.name; } set { owner.name = value; } }
+		public string tag { get { return owner.tag; } set { owner.tag = value; } }
+
+		public T GetComponent<T>() where T : Component { return owner.GetComponent<T>(); }
+		public Component GetComponent(Type type) { return owner.GetComponent(type); }
+
+		public GUITexture guiTexture { get { return owner.guiTexture; } }
+		public AudioSource audio { get { return owner.audio; } }
+		public Rigidbody rigidbody { get { return owner.rigidbody; } }
+		public Camera camera { get { return owner.camera; } }
+		public ParticleSystem particleSystem { get { return owner.particleSystem; } }
+		public ParticleEmitter particleEmitter { get { return owner.particleEmitter; } }
+
+		public void SendMessage(string methodName) { owner.SendMessage(methodName); }
+		public void SendMessage(string methodName, object value) { owner.SendMessage(methodName, value); }
+	}
+
+	public class Behaviour : Component {
+		bool isEnabled = true;
+
+		public bool enabled {
+			get { return isEnabled; }
+			set {
+				if (isEnabled == value) return;
+				isEnabled = value;
+				MonoBehaviour b = this as MonoBehaviour;
+				if (b == null) return;
+				if (value) Engine.Enable(b);
+				else Engine.Disable(b);
+			}
+		}
+	}
+
+	public class MonoBehaviour : Behaviour {
+		internal bool awoken, started, live; // live: OnEnable sent and no OnDisable since
+
+		internal void ResetRunState() { awoken = started = live = false; }
+
+		public static void print(object message) { Debug.Log(message); }
+
+		// Invokes run on scaled time and go on while the object is inactive; destroying it ends them.
+		public void Invoke(string methodName, float time) { Engine.AddInvoke(this, methodName, time, 0f, false); }
+		public void InvokeRepeating(string methodName, float time, float repeatRate) { Engine.AddInvoke(this, methodName, time, repeatRate, true); }
+		public void CancelInvoke() { Engine.invokes.RemoveAll(i => i.target == (object)this); }
+		public void CancelInvoke(string methodName) { Engine.invokes.RemoveAll(i => i.target == (object)this && i.method == methodName); }
+
+		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartRoutine(this, routine, null); }
+
+		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
+
+		public Coroutine StartCoroutine(string methodName, object value) {
+			MethodInfo m = Engine.FindMethod(GetType(), methodName, true);
+			if (m == null || !typeof(IEnumerator).IsAssignableFrom(m.ReturnType)) {
+				Console.WriteLine("Coroutine '" + methodName + "' couldn't be started!");
+				return null;
+			}
+			if (!gameObject.activeInHierarchy) return Engine.StartRoutine(this, null, methodName);
+			IEnumerator e = (IEnumerator)m.Invoke(this, m.GetParameters().Length == 1 ? new[] { value } : null);
+			return Engine.StartRoutine(this, e, methodName);
+		}
+
+		public void StopCoroutine(string methodName) { Engine.StopRoutines(this, methodName); }
+		public void StopAllCoroutines() { Engine.StopRoutines(this, null); }
+	}
+
+	public class YieldInstruction {
+	}
+
+	public sealed class WaitForSeconds : YieldInstruction {
+		internal readonly float seconds;
+		public WaitForSeconds(float seconds) { this.seconds = seconds; }
+	}
+
+	public sealed class Coroutine : YieldInstruction {
+		internal bool done;
+	}
+
+	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
+	public sealed class RequireComponent : Attribute {
+		public Type m_Type0, m_Type1, m_Type2;
+		public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
+		public RequireComponent(Type requiredComponent, Type requiredComponent2) { m_Type0 = requiredComponent; m_Type1 = requiredComponent2; }
+		public RequireComponent(Type requiredComponent, Type requiredComponent2, Type requiredComponent3) { m_Type0 = requiredComponent; m_Type1 = requiredComponent2; m_Type2 = requiredComponent3; }
+	}
+}

@@ -1,0 +1,122 @@
+// Stand-in of the Unity engine, for running the game's scripts without Unity.
+// Input is set by the host; pressed/released edges are worked out at the start of each frame.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine {
+	public static class Input {
+		static readonly bool[] buttons = new bool[7], wasHeld = new bool[7], down = new bool[7], up = new bool[7];
+		static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>(), wasKeys = new HashSet<KeyCode>();
+		static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>(), keysUp = new HashSet<KeyCode>();
+		static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
+		static Vector3 mouse;
+		static Touch[] touchList = new Touch[0];
+
+		// ---- host side
+
+		public static void SetMouseButton(int button, bool held) { buttons[button] = held; }
+		public static void SetMousePosition(Vector3 p) { mouse = p; }
+
+		public static void SetKey(KeyCode key, bool held) {
+			if (held) keys.Add(key);
+			else keys.Remove(key);
+		}
+
+		// Kept until set again.
+		public static void SetTouches(params Touch[] touches) { touchList = (Touch[])touches.Clone(); }
+		public static void SetAxis(string name, float value) { axes[name] = value; }
+
+		internal static void NewFrame() {
+			for (int i = 0; i < buttons.Length; i++) {
+				down[i] = buttons[i] && !wasHeld[i];
+				up[i] = !buttons[i] && wasHeld[i];
+				wasHeld[i] = buttons[i];
+			}
+			keysDown.Clear();
+			keysUp.Clear();
+			foreach (KeyCode k in keys) if (!wasKeys.Contains(k)) keysDown.Add(k);
+			foreach (KeyCode k in wasKeys) if (!keys.Contains(k)) keysUp.Add(k);
+			wasKeys.Clear();
+			wasKeys.UnionWith(keys);
+		}
+
+		internal static void ResetState() {
+			Array.Clear(buttons);
+			Array.Clear(wasHeld);
+			Array.Clear(down);
+			Array.Clear(up);
+			keys.Clear();
+			wasKeys.Clear();
+			keysDown.Clear();
+			keysUp.Clear();
+			axes.Clear();
+			mouse = Vector3.zero;
+			touchList = new Touch[0];
+			multiTouchEnabled = true;
+		}
+
+		// ---- script side
+
+		public static Vector3 mousePosition { get { return mouse; } }
+		public static bool GetMouseButton(int button) { return buttons[button]; }
+		public static bool GetMouseButtonDown(int button) { return down[button]; }
+		public static bool GetMouseButtonUp(int button) { return up[button]; }
+
+		public static bool GetKey(KeyCode key) { return keys.Contains(key); }
+		public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key); }
+		public static bool GetKeyUp(KeyCode key) { return keysUp.Contains(key); }
+		public static bool GetKey(string name) { return GetKey(KeyFromName(name)); }
+		public static bool GetKeyDown(string name) { return GetKeyDown(KeyFromName(name)); }
+		public static bool GetKeyUp(string name) { return GetKeyUp(KeyFromName(name)); }
+
+		public static float GetAxis(string axisName) {
+			float v;
+			return axes.TryGetValue(axisName, out v) ? v : 0f;
+		}
+
+		public static bool multiTouchEnabled { get; set; } = true;
+		public static int touchCount { get { return touchList.Length; } }
+		public static Touch[] touches { get { return (Touch[])touchList.Clone(); } }
+		public static Touch GetTouch(int index) { return touchList[index]; }
+
+		static readonly Dictionary<string, KeyCode> names = new Dictionary<string, KeyCode> {
+			{ "up", KeyCode.UpArrow }, { "down", KeyCode.DownArrow }, { "left", KeyCode.LeftArrow }, { "right", KeyCode.RightArrow },
+			{ "page up", KeyCode.PageUp }, { "page down", KeyCode.PageDown }, { "home", KeyCode.Home }, { "end", KeyCode.End },
+			{ "insert", KeyCode.Insert }, { "delete", KeyCode.Delete }, { "space", KeyCode.Space }, { "return", KeyCode.Return },
+			{ "escape", KeyCode.Escape }, { "tab", KeyCode.Tab }, { "backspace", KeyCode.Backspace },
+			{ "left shift", KeyCode.LeftShift }, { "right shift", KeyCode.RightShift }, { "left ctrl", KeyCode.LeftControl },
+			{ "right ctrl", KeyCode.RightControl }, { "left alt", KeyCode.LeftAlt }, { "right alt", KeyCode.RightAlt },
+		};
+
+		// Unity's key names: "a".."z", "0".."9", "up", "page up", "space", ...
+		static KeyCode KeyFromName(string name) {
+			KeyCode k;
+			if (name.Length == 1 && name[0] >= 'a' && name[0] <= 'z') return KeyCode.A + (name[0] - 'a');
+			if (name.Length == 1 && name[0] >= '0' && name[0] <= '9') return KeyCode.Alpha0 + (name[0] - '0');
+			if (names.TryGetValue(name, out k)) return k;
+			throw new ArgumentException("Input Key named: " + name + " is unknown");
+		}
+	}
+
+	public enum KeyCode {
+		None = 0,
+		Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32,
+		Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
+		A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
+		Delete = 127,
+		UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276,
+		Insert = 277, Home = 278, End = 279, PageUp = 280, PageDown = 281,
+		RightShift = 303, LeftShift = 304, RightControl = 305, LeftControl = 306, RightAlt = 307, LeftAlt = 308,
+	}
+
+	public enum TouchPhase {
+		Began, Moved, Stationary, Ended, Canceled
+	}
+
+	public struct Touch {
+		public int fingerId { get; set; }
+		public Vector2 position { get; set; }
+		public Vector2 deltaPosition { get; set; }
+		public TouchPhase phase { get; set; }
+	}
+}
