@@ -82,6 +82,7 @@ namespace UnityEngine {
 					cc.owner = copies[i];
 					cc.destroyed = false;
 					if (cc is MonoBehaviour) ((MonoBehaviour)cc).ResetRunState();
+					if (cc is ParticleSystem) ((ParticleSystem)cc).Play();
 					copies[i].components.Add(cc);
 					map[oc] = cc;
 				}
