@@ -12,6 +12,7 @@ namespace UnityEngine
 			public Rect rect;
 			public string text;
 			public Texture image;
+			public GUIStyle style;
 		}
 
 		// The calls of the last frame's OnGUI.
@@ -19,9 +20,9 @@ namespace UnityEngine
 
 		internal static void ResetState() { Items.Clear(); }
 
-		static void Add(string kind, Rect rect, string text, Texture image)
+		static void Add(string kind, Rect rect, string text, Texture image, GUIStyle style)
 		{
-			Items.Add(new Item { Kind = kind, rect = rect, text = text, image = image });
+			Items.Add(new Item { Kind = kind, rect = rect, text = text, image = image, style = style });
 		}
 
 		// True when mouse button 0 was released this frame inside rect (top-left origin).
@@ -37,18 +38,18 @@ namespace UnityEngine
 
 		public static bool Button(Rect position, string text, GUIStyle style)
 		{
-			Add("Button", position, text, null);
+			Add("Button", position, text, style != null ? style.normal.background : null, style);
 			return Clicked(position);
 		}
 
 		public static bool Button(Rect position, Texture image, GUIStyle style)
 		{
-			Add("Button", position, null, image);
+			Add("Button", position, null, image, style);
 			return Clicked(position);
 		}
 
-		public static void Label(Rect position, string text) { Add("Label", position, text, null); }
-		public static void Label(Rect position, string text, GUIStyle style) { Add("Label", position, text, null); }
+		public static void Label(Rect position, string text) { Add("Label", position, text, null, null); }
+		public static void Label(Rect position, string text, GUIStyle style) { Add("Label", position, text, null, style); }
 	}
 
 	public class GUIStyleState

@@ -105,28 +105,41 @@ namespace UnityEngine {
 
 		// Points references to objects inside the copied hierarchy at their copies; arrays and lists get their own copy.
 		static void Remap(Component c, Dictionary<object, object> map) {
-			for (Type t = c.GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType) {
-				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
-					object v = f.GetValue(c);
-					if (v == null) continue;
-					object mapped;
-					if (v is Object && map.TryGetValue(v, out mapped)) {
-						f.SetValue(c, mapped);
-					} else if (v is Array && ((Array)v).Rank == 1) {
-						Array a = (Array)((Array)v).Clone();
-						for (int i = 0; i < a.Length; i++) {
-							object e = a.GetValue(i);
-							if (e is Object && map.TryGetValue(e, out mapped)) a.SetValue(mapped, i);
-						}
-						f.SetValue(c, a);
-					} else if (f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>)) {
-						IList l = (IList)Activator.CreateInstance(f.FieldType, v);
-						for (int i = 0; i < l.Count; i++)
-							if (l[i] is Object && map.TryGetValue(l[i], out mapped)) l[i] = mapped;
-						f.SetValue(c, l);
-					}
-				}
+			for (Type t = c.GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
+				RemapFields(c, t, map);
+		}
+
+		static void RemapFields(object o, Type t, Dictionary<object, object> map) {
+			foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
+				object v = f.GetValue(o);
+				if (v != null) f.SetValue(o, RemapValue(v, map));
 			}
+		}
+
+		// Object references into the copied hierarchy go to their copies; arrays, lists and the
+		// game's own [Serializable] classes are copied, as Unity copies serialized fields.
+		static object RemapValue(object v, Dictionary<object, object> map) {
+			object mapped;
+			Type t = v.GetType();
+			if (v is Object) return map.TryGetValue(v, out mapped) ? mapped : v;
+			if (v is Array && ((Array)v).Rank == 1) {
+				Array a = (Array)((Array)v).Clone();
+				for (int i = 0; i < a.Length; i++)
+					if (a.GetValue(i) != null) a.SetValue(RemapValue(a.GetValue(i), map), i);
+				return a;
+			}
+			if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) {
+				IList l = (IList)Activator.CreateInstance(t, v);
+				for (int i = 0; i < l.Count; i++)
+					if (l[i] != null) l[i] = RemapValue(l[i], map);
+				return l;
+			}
+			if (t.IsClass && t.IsDefined(typeof(SerializableAttribute), false) && t.Assembly != typeof(object).Assembly && !(v is Delegate)) {
+				object copy = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(v, null);
+				RemapFields(copy, t, map);
+				return copy;
+			}
+			return v;
 		}
 	}
 }
