@@ -159,6 +159,8 @@ namespace Example
 			apps.gameObject.AddComponent<OBMENOInAppManager>();
 
 			MenuGUI_FT m = Obj("MenuGUI").AddComponent<MenuGUI_FT>();
+			// The page saved with the scene: none, until the intro's last tween names it "menu".
+			m.IamIn = "";
 			m.MyGameCam = cam;
 			m.CamAt_Menu = Obj("CamAt_Menu", null, 0, 5, -20);
 			m.CamAt_SL = Obj("CamAt_SL", null, 40, 5, -20);

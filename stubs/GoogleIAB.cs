@@ -41,7 +41,7 @@ public static class GoogleIAB {
 
 	public static void purchaseProduct(string sku) {
 		if (!paid) {
-			GoogleIABManager.RaisePurchaseFailed("Purchase not completed: no payment was made (user canceled)", ResponseUserCanceled);
+			GoogleIABManager.RaisePurchaseFailed("Purchase of " + sku + " not completed: no payment was made (user canceled)", ResponseUserCanceled);
 			return;
 		}
 		if (owned.Contains(sku)) {
