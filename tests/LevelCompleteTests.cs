@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using Example;
 using UnityEngine;
 using Xunit;
@@ -33,15 +32,7 @@ public class LevelCompleteTests
 	// What the commands printed.
 	static string Printed(Host host, string script)
 	{
-		TextWriter old = Console.Out;
-		StringWriter s = new StringWriter();
-		Console.SetOut(s);
-		try {
-			host.RunScript(script);
-		} finally {
-			Console.SetOut(old);
-		}
-		return s.ToString();
+		return Captured.Output(() => host.RunScript(script));
 	}
 
 	static GUITexture Tex(string name)

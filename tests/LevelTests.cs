@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using Example;
 using UnityEngine;
 using Xunit;
@@ -34,15 +33,7 @@ public class LevelTests
 
 	string Printed(string script)
 	{
-		TextWriter old = Console.Out;
-		StringWriter w = new StringWriter();
-		Console.SetOut(w);
-		try {
-			host.RunScript(script);
-		} finally {
-			Console.SetOut(old);
-		}
-		return w.ToString();
+		return Captured.Output(() => host.RunScript(script));
 	}
 
 	static bool Active(string name)

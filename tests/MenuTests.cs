@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using Example;
 using UnityEngine;
 using Xunit;
@@ -20,15 +19,7 @@ public class MenuTests
 	// Runs the commands and returns what the game printed meanwhile.
 	static string Run(Host h, string script)
 	{
-		TextWriter old = Console.Out;
-		StringWriter w = new StringWriter();
-		Console.SetOut(w);
-		try {
-			h.RunScript(script);
-		} finally {
-			Console.SetOut(old);
-		}
-		return w.ToString();
+		return Captured.Output(() => h.RunScript(script));
 	}
 
 	static GUITexture Gui(string name)

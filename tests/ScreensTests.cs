@@ -24,18 +24,6 @@ public class ScreensTests
 		host.Run("wait 0.05");
 	}
 
-	static string Printed(Action run)
-	{
-		TextWriter old = Console.Out;
-		StringWriter s = new StringWriter();
-		Console.SetOut(s);
-		try {
-			run();
-		} finally {
-			Console.SetOut(old);
-		}
-		return s.ToString();
-	}
 
 	static GUITexture Gui(string name)
 	{
@@ -91,7 +79,7 @@ public class ScreensTests
 		Assert.Equal("", PlayerPrefs.GetString(gameEnum.Truck6UnLocked));
 		Sized(225, 135, "fbshare");
 		Sized(384, 192, "truck7lock");
-		Assert.Contains("OpenURL: market://details?id=com.calvivia.hillclimbtransport3d", Printed(() => host.Run("tap fbshare")));
+		Assert.Contains("OpenURL: market://details?id=com.calvivia.hillclimbtransport3d", Captured.Output(() => host.Run("tap fbshare")));
 		host.Run("tap truck5");
 		Assert.Equal("truck5", selectedBikeData.selectedbike);
 		Assert.Equal("Loading", Application.loadedLevelName);
@@ -223,7 +211,7 @@ public class ScreensTests
 	{
 		Open("menu");
 		host.Run("wait 3");
-		Assert.Contains("more games", Printed(() => host.Run("tap Btn_Mg")).Split(Environment.NewLine));
+		Assert.Contains("more games", Captured.Output(() => host.Run("tap Btn_Mg")).Split(Environment.NewLine));
 	}
 
 	[Fact]
@@ -242,7 +230,7 @@ public class ScreensTests
 	public void Job5_AndroidMessageShowsAndReportsYesAndGoes()
 	{
 		MNDialogResult got = MNDialogResult.CLOSED;
-		string shown = Printed(() => MNAndroidMessage.Create("Title", "Text").OnComplete += r => got = r);
+		string shown = Captured.Output(() => MNAndroidMessage.Create("Title", "Text").OnComplete += r => got = r);
 		Assert.Contains("[Android popup] title: Title | message: Text | button: Ok", shown);
 		host.RunScript("send AndroidPopUp onPopUpCallBack 0\nwait 0.05");
 		Assert.Equal(MNDialogResult.YES, got);
@@ -253,7 +241,7 @@ public class ScreensTests
 	public void Job5_IOSMessageShowsAndReportsYesAndGoes()
 	{
 		MNDialogResult got = MNDialogResult.CLOSED;
-		string shown = Printed(() => MNIOSMessage.Create("Title", "Text", "Fine").OnComplete += r => got = r);
+		string shown = Captured.Output(() => MNIOSMessage.Create("Title", "Text", "Fine").OnComplete += r => got = r);
 		Assert.Contains("[iOS popup] title: Title | message: Text | button: Fine", shown);
 		host.RunScript("send IOSPopUp onPopUpCallBack 1\nwait 0.05");
 		Assert.Equal(MNDialogResult.YES, got);
@@ -368,7 +356,7 @@ public class ScreensTests
 		PlayerPrefs.SetString(gameEnum.Truck2UnLocked, "true");
 		Open("TruckSelection");
 		Assert.False(Host.Named("fbshare").activeSelf);
-		Assert.DoesNotContain("OpenURL", Printed(() => host.Run("tap fbshare")));
+		Assert.DoesNotContain("OpenURL", Captured.Output(() => host.Run("tap fbshare")));
 		host.Run("tap truck2");
 		Assert.Equal("truck2", selectedBikeData.selectedbike);
 		Assert.Equal("Loading", Application.loadedLevelName);
