@@ -266,7 +266,7 @@ namespace Example
 		}
 
 		/// <summary>
-		/// A key by its KeyCode name (UpArrow, PageUp, R, Alpha1 ...) or as up, down, left, right; pressed for
+		/// A key by its KeyCode name (UpArrow, PageUp, R ...) or as up, down, left, right; pressed for
 		/// a frame, or held that many seconds, then released.
 		/// </summary>
 		static void Key(string name, float seconds)
@@ -278,7 +278,7 @@ namespace Example
 				}
 			}
 			KeyCode key;
-			if (!Enum.TryParse(name, true, out key) || !Enum.IsDefined(typeof(KeyCode), key) || char.IsDigit(name[0])) {
+			if (!Enum.TryParse(name, true, out key) || !Enum.IsDefined(typeof(KeyCode), key)) {
 				Console.WriteLine(name + ": no such key");
 				return;
 			}

@@ -81,18 +81,13 @@ namespace UnityEngine {
 
 		static readonly Dictionary<string, KeyCode> names = new Dictionary<string, KeyCode> {
 			{ "up", KeyCode.UpArrow }, { "down", KeyCode.DownArrow }, { "left", KeyCode.LeftArrow }, { "right", KeyCode.RightArrow },
-			{ "page up", KeyCode.PageUp }, { "page down", KeyCode.PageDown }, { "home", KeyCode.Home }, { "end", KeyCode.End },
-			{ "insert", KeyCode.Insert }, { "delete", KeyCode.Delete }, { "space", KeyCode.Space }, { "return", KeyCode.Return },
-			{ "escape", KeyCode.Escape }, { "tab", KeyCode.Tab }, { "backspace", KeyCode.Backspace },
-			{ "left shift", KeyCode.LeftShift }, { "right shift", KeyCode.RightShift }, { "left ctrl", KeyCode.LeftControl },
-			{ "right ctrl", KeyCode.RightControl }, { "left alt", KeyCode.LeftAlt }, { "right alt", KeyCode.RightAlt },
+			{ "page up", KeyCode.PageUp }, { "page down", KeyCode.PageDown },
 		};
 
-		// Unity's key names: "a".."z", "0".."9", "up", "page up", "space", ...
+		// Unity's key names: "a".."z", "up", "page up", ...
 		static KeyCode KeyFromName(string name) {
 			KeyCode k;
 			if (name.Length == 1 && name[0] >= 'a' && name[0] <= 'z') return KeyCode.A + (name[0] - 'a');
-			if (name.Length == 1 && name[0] >= '0' && name[0] <= '9') return KeyCode.Alpha0 + (name[0] - '0');
 			if (names.TryGetValue(name, out k)) return k;
 			throw new ArgumentException("Input Key named: " + name + " is unknown");
 		}
@@ -100,13 +95,9 @@ namespace UnityEngine {
 
 	public enum KeyCode {
 		None = 0,
-		Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32,
-		Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
 		A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-		Delete = 127,
 		UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276,
-		Insert = 277, Home = 278, End = 279, PageUp = 280, PageDown = 281,
-		RightShift = 303, LeftShift = 304, RightControl = 305, LeftControl = 306, RightAlt = 307, LeftAlt = 308,
+		PageUp = 280, PageDown = 281,
 	}
 
 	public enum TouchPhase {
