@@ -53,10 +53,8 @@ namespace UnityEngine {
 		// Invokes run on scaled time and go on while the object is inactive; destroying it ends them.
 		public void Invoke(string methodName, float time) { Engine.AddInvoke(this, methodName, time, 0f, false); }
 		public void InvokeRepeating(string methodName, float time, float repeatRate) { Engine.AddInvoke(this, methodName, time, repeatRate, true); }
-		public void CancelInvoke() { Engine.invokes.RemoveAll(i => i.target == (object)this); }
-		public void CancelInvoke(string methodName) { Engine.invokes.RemoveAll(i => i.target == (object)this && i.method == methodName); }
 
-		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartRoutine(this, routine, null); }
+		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartRoutine(this, routine); }
 
 		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
 
@@ -66,13 +64,10 @@ namespace UnityEngine {
 				Console.WriteLine("Coroutine '" + methodName + "' couldn't be started!");
 				return null;
 			}
-			if (!gameObject.activeInHierarchy) return Engine.StartRoutine(this, null, methodName);
+			if (!gameObject.activeInHierarchy) return Engine.StartRoutine(this, null);
 			IEnumerator e = (IEnumerator)m.Invoke(this, m.GetParameters().Length == 1 ? new[] { value } : null);
-			return Engine.StartRoutine(this, e, methodName);
+			return Engine.StartRoutine(this, e);
 		}
-
-		public void StopCoroutine(string methodName) { Engine.StopRoutines(this, methodName); }
-		public void StopAllCoroutines() { Engine.StopRoutines(this, null); }
 	}
 
 	public class YieldInstruction {
@@ -89,9 +84,7 @@ namespace UnityEngine {
 
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	public sealed class RequireComponent : Attribute {
-		public Type m_Type0, m_Type1, m_Type2;
+		public Type m_Type0;
 		public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
-		public RequireComponent(Type requiredComponent, Type requiredComponent2) { m_Type0 = requiredComponent; m_Type1 = requiredComponent2; }
-		public RequireComponent(Type requiredComponent, Type requiredComponent2, Type requiredComponent3) { m_Type0 = requiredComponent; m_Type1 = requiredComponent2; m_Type2 = requiredComponent3; }
 	}
 }

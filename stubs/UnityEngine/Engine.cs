@@ -32,7 +32,6 @@ namespace UnityEngine {
 		class Routine {
 			public MonoBehaviour owner;
 			public IEnumerator body;
-			public string name;
 			public object wait;
 			public double until;
 			public int frame;
@@ -300,19 +299,14 @@ namespace UnityEngine {
 		// ---- coroutines
 
 		// Runs the body up to its first yield now, as Unity does.
-		internal static Coroutine StartRoutine(MonoBehaviour b, IEnumerator body, string name) {
+		internal static Coroutine StartRoutine(MonoBehaviour b, IEnumerator body) {
 			if (!b.gameObject.activeInHierarchy) {
 				Console.WriteLine("Coroutine couldn't be started because the the game object '" + b.name + "' is inactive!");
 				return null;
 			}
-			if (body == null) return null;
-			Routine r = new Routine { owner = b, body = body, name = name, handle = new Coroutine() };
+			Routine r = new Routine { owner = b, body = body, handle = new Coroutine() };
 			Advance(r);
 			return r.handle;
-		}
-
-		internal static void StopRoutines(MonoBehaviour b, string name) {
-			routines.RemoveAll(r => r.owner == (object)b && (name == null || r.name == name) && Finish(r));
 		}
 
 		static bool Finish(Routine r) {
