@@ -141,7 +141,7 @@ public class GooglePurchase {
 
 public class GoogleSkuInfo {
 
-	public string price { get; private set; }
+	public string price { get; }
 
 	public override string ToString() {
 		return "<GoogleSkuInfo> price: " + price;

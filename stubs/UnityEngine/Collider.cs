@@ -61,7 +61,6 @@ namespace UnityEngine
 		public float brakeTorque;
 		public float steerAngle;
 		public float rpm;
-		public float radius = 0.5f;
 	}
 
 	public struct ContactPoint
@@ -86,7 +85,5 @@ namespace UnityEngine
 			get { return go != null ? go : collider != null ? collider.gameObject : null; }
 			set { go = value; }
 		}
-
-		public Transform transform { get { return gameObject != null ? gameObject.transform : null; } }
 	}
 }

@@ -11,20 +11,13 @@ namespace UnityEngine {
 		public GameObject gameObject { get { return owner; } }
 		public Transform transform { get { return owner.transform; } }
 		public override string name { get { return owner.name; } set { owner.name = value; } }
-		public string tag { get { return owner.tag; } set { owner.tag = value; } }
 
 		public T GetComponent<T>() where T : Component { return owner.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return owner.GetComponent(type); }
 
 		public GUITexture guiTexture { get { return owner.guiTexture; } }
-		public AudioSource audio { get { return owner.audio; } }
 		public Rigidbody rigidbody { get { return owner.rigidbody; } }
 		public Camera camera { get { return owner.camera; } }
 		public ParticleSystem particleSystem { get { return owner.particleSystem; } }
-		public ParticleEmitter particleEmitter { get { return owner.particleEmitter; } }
-
-		public void SendMessage(string methodName) { owner.SendMessage(methodName); }
-		public void SendMessage(string methodName, object value) { owner.SendMessage(methodName, value); }
 	}
 
 	public class Behaviour : Component {
@@ -32,14 +25,6 @@ namespace UnityEngine {
 
 		public bool enabled {
 			get { return isEnabled; }
-			set {
-				if (isEnabled == value) return;
-				isEnabled = value;
-				MonoBehaviour b = this as MonoBehaviour;
-				if (b == null) return;
-				if (value) Engine.Enable(b);
-				else Engine.Disable(b);
-			}
 		}
 	}
 

@@ -33,9 +33,6 @@ namespace UnityEngine
 			return rect.Contains(new Vector2(m.x, Screen.height - m.y));
 		}
 
-		public static bool Button(Rect position, string text) { return Button(position, text, null); }
-		public static bool Button(Rect position, Texture image) { return Button(position, image, null); }
-
 		public static bool Button(Rect position, string text, GUIStyle style)
 		{
 			Add("Button", position, text, style != null ? style.normal.background : null, style);
@@ -48,7 +45,6 @@ namespace UnityEngine
 			return Clicked(position);
 		}
 
-		public static void Label(Rect position, string text) { Add("Label", position, text, null, null); }
 		public static void Label(Rect position, string text, GUIStyle style) { Add("Label", position, text, null, style); }
 	}
 

@@ -7,8 +7,7 @@ namespace UnityEngine {
 	public static class Input {
 		static readonly bool[] buttons = new bool[7], wasHeld = new bool[7], down = new bool[7], up = new bool[7];
 		static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>(), wasKeys = new HashSet<KeyCode>();
-		static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>(), keysUp = new HashSet<KeyCode>();
-		static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
+		static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
 		static Vector3 mouse;
 		static Touch[] touchList = new Touch[0];
 
@@ -24,7 +23,6 @@ namespace UnityEngine {
 
 		// Kept until set again.
 		public static void SetTouches(params Touch[] touches) { touchList = (Touch[])touches.Clone(); }
-		public static void SetAxis(string name, float value) { axes[name] = value; }
 
 		internal static void NewFrame() {
 			for (int i = 0; i < buttons.Length; i++) {
@@ -33,9 +31,7 @@ namespace UnityEngine {
 				wasHeld[i] = buttons[i];
 			}
 			keysDown.Clear();
-			keysUp.Clear();
 			foreach (KeyCode k in keys) if (!wasKeys.Contains(k)) keysDown.Add(k);
-			foreach (KeyCode k in wasKeys) if (!keys.Contains(k)) keysUp.Add(k);
 			wasKeys.Clear();
 			wasKeys.UnionWith(keys);
 		}
@@ -48,8 +44,6 @@ namespace UnityEngine {
 			keys.Clear();
 			wasKeys.Clear();
 			keysDown.Clear();
-			keysUp.Clear();
-			axes.Clear();
 			mouse = Vector3.zero;
 			touchList = new Touch[0];
 			multiTouchEnabled = true;
@@ -58,21 +52,15 @@ namespace UnityEngine {
 		// ---- script side
 
 		public static Vector3 mousePosition { get { return mouse; } }
-		public static bool GetMouseButton(int button) { return buttons[button]; }
 		public static bool GetMouseButtonDown(int button) { return down[button]; }
 		public static bool GetMouseButtonUp(int button) { return up[button]; }
 
 		public static bool GetKey(KeyCode key) { return keys.Contains(key); }
 		public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key); }
-		public static bool GetKeyUp(KeyCode key) { return keysUp.Contains(key); }
-		public static bool GetKey(string name) { return GetKey(KeyFromName(name)); }
 		public static bool GetKeyDown(string name) { return GetKeyDown(KeyFromName(name)); }
-		public static bool GetKeyUp(string name) { return GetKeyUp(KeyFromName(name)); }
 
-		public static float GetAxis(string axisName) {
-			float v;
-			return axes.TryGetValue(axisName, out v) ? v : 0f;
-		}
+		// No joystick or axis device here: every axis rests at 0.
+		public static float GetAxis(string axisName) { return 0f; }
 
 		public static bool multiTouchEnabled { get; set; } = true;
 		public static int touchCount { get { return touchList.Length; } }
@@ -94,8 +82,7 @@ namespace UnityEngine {
 	}
 
 	public enum KeyCode {
-		None = 0,
-		A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
+		A = 97, G = 103, R = 114, S, T, W = 119,
 		UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276,
 		PageUp = 280, PageDown = 281,
 	}

@@ -12,7 +12,6 @@ namespace UnityEngine {
 
 		public virtual string name { get { return objectName; } set { objectName = value; } }
 
-		public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 		public override bool Equals(object o) { return ReferenceEquals(this, o); }
 		public override int GetHashCode() { return base.GetHashCode(); }
 
@@ -41,15 +40,11 @@ namespace UnityEngine {
 			return null;
 		}
 
-		public static Object Instantiate(Object original) {
-			return Copy(original, false, Vector3.zero, Quaternion.identity);
-		}
-
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) {
-			return Copy(original, true, position, rotation);
+			return Copy(original, position, rotation);
 		}
 
-		static Object Copy(Object original, bool place, Vector3 position, Quaternion rotation) {
+		static Object Copy(Object original, Vector3 position, Quaternion rotation) {
 			if (IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
 			GameObject go = original as GameObject;
 			if (go == null && original is Component) go = ((Component)original).gameObject;
@@ -91,8 +86,8 @@ namespace UnityEngine {
 				foreach (Component cc in c.components)
 					if (!(cc is Transform)) Remap(cc, map);
 			Transform root = copies[0].transform;
-			root.localPosition = place ? position : go.transform.position;
-			root.localRotation = place ? rotation : go.transform.rotation;
+			root.localPosition = position;
+			root.localRotation = rotation;
 			foreach (GameObject c in copies)
 				if (c.activeInHierarchy) Engine.Activate(c);
 			return (Object)map[original];

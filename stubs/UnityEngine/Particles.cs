@@ -10,7 +10,6 @@ namespace UnityEngine
 
 		// Alive until duration of scaled time has passed since it was made or played.
 		public bool IsAlive(bool withChildren) { return Time.time - startTime < duration; }
-		public bool IsAlive() { return IsAlive(true); }
 
 		public void Play() { startTime = Time.time; }
 	}

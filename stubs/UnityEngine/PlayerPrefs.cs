@@ -24,7 +24,6 @@ namespace UnityEngine {
 		public static void SetString(string key, string value) { prefs[key] = value ?? ""; }
 
 		public static bool HasKey(string key) { return prefs.ContainsKey(key); }
-		public static void DeleteAll() { prefs.Clear(); }
 
 		// Host side: if the file exists the prefs become its contents; Save() writes back to this path.
 		public static void Load(string path) {

@@ -19,8 +19,6 @@ namespace UnityEngine {
 			set { SetParent(value, true); }
 		}
 
-		public void SetParent(Transform parent) { SetParent(parent, true); }
-
 		public void SetParent(Transform parent, bool worldPositionStays) {
 			if (ReferenceEquals(parent, parentTr)) return;
 			Vector3 p = position, s = lossyScale;
@@ -39,8 +37,6 @@ namespace UnityEngine {
 			if (!ReferenceEquals(parent, null)) parent.children.Add(this);
 		}
 
-		public int childCount { get { return children.Count; } }
-		public Transform GetChild(int index) { return children[index]; }
 		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 
 		public Vector3 position {
@@ -58,18 +54,11 @@ namespace UnityEngine {
 			set { rotation = Quaternion.Euler(value); }
 		}
 
-		public Vector3 localEulerAngles {
-			get { return localRotation.eulerAngles; }
-			set { localRotation = Quaternion.Euler(value); }
-		}
-
 		public Vector3 lossyScale {
 			get { return parentTr == null ? localScale : Vector3.Scale(parentTr.lossyScale, localScale); }
 		}
 
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
-		public Vector3 up { get { return rotation * Vector3.up; } }
-		public Vector3 right { get { return rotation * Vector3.right; } }
 
 		public Vector3 TransformPoint(Vector3 point) {
 			Vector3 p = localPosition + localRotation * Vector3.Scale(localScale, point);

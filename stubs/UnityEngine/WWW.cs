@@ -3,11 +3,10 @@
 using System;
 using System.IO;
 using System.Net.Http;
-using System.Text;
 
 namespace UnityEngine
 {
-	public class WWW : IDisposable
+	public class WWW
 	{
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(30) };
 
@@ -49,12 +48,9 @@ namespace UnityEngine
 
 		public string url { get; private set; }
 		public bool isDone { get { return true; } }
-		public float progress { get { return 1f; } }
 
 		// null on success, else the failure's text.
 		public string error { get { return err; } }
-		public byte[] bytes { get { return data; } }
-		public string text { get { return Encoding.UTF8.GetString(data); } }
 
 		// A texture sized from the PNG's IHDR header; not a PNG: null, and error says so.
 		public Texture2D texture
@@ -76,7 +72,5 @@ namespace UnityEngine
 		}
 
 		static int BigEndian(byte[] b, int at) { return (b[at] << 24) | (b[at + 1] << 16) | (b[at + 2] << 8) | b[at + 3]; }
-
-		public void Dispose() { }
 	}
 }
