@@ -217,7 +217,7 @@ namespace UnityEngine {
 						MonoBehaviour b = c as MonoBehaviour;
 						if (b == null) continue;
 						Disable(b);
-						routines.RemoveAll(r => r.owner == (object)b && Finish(r));
+						EndRoutines(b);
 					}
 				}
 			}
@@ -261,7 +261,7 @@ namespace UnityEngine {
 			Disable(b);
 			if (b.awoken) Send(b, "OnDestroy");
 			invokes.RemoveAll(i => i.target == (object)b);
-			routines.RemoveAll(r => r.owner == (object)b && Finish(r));
+			EndRoutines(b);
 		}
 
 		// A prefab leaves the scene: no messages, invokes or coroutines, not in Objects.
@@ -274,7 +274,7 @@ namespace UnityEngine {
 				destroyQueue.Remove(g);
 				foreach (Component c in g.components) {
 					invokes.RemoveAll(i => i.target == (object)c);
-					routines.RemoveAll(r => r.owner == (object)c && Finish(r));
+					EndRoutines(c);
 				}
 			}
 		}
@@ -312,6 +312,11 @@ namespace UnityEngine {
 		static bool Finish(Routine r) {
 			r.handle.done = true;
 			return true;
+		}
+
+		// Ends every coroutine of that script.
+		static void EndRoutines(Component owner) {
+			routines.RemoveAll(r => r.owner == (object)owner && Finish(r));
 		}
 
 		static void Advance(Routine r) {
