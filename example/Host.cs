@@ -335,13 +335,19 @@ namespace Example
 			}
 		}
 
+		// The call-backs that the native popup plugins make: MNWP8Dialog's OnOkDel and OnCancelDel,
+		// and the messages' onPopUpCallBack.
+		static readonly string[] callBacks = { "OnOkDel", "OnCancelDel", "onPopUpCallBack" };
+
 		/// <summary>
-		/// A message to an object, as a native plugin calls back.
+		/// A message to an object, as a native popup plugin calls back; no other method is sent.
 		/// </summary>
 		static void Send(string name, string method, string arg)
 		{
 			GameObject go = Named(name);
-			if (go == null) {
+			if (Array.IndexOf(callBacks, method) < 0) {
+				Console.WriteLine("send: " + method + " refused; only a native popup's call-back is sent (" + string.Join(", ", callBacks) + ")");
+			} else if (go == null) {
 				Console.WriteLine(name + ": not found");
 			} else if (arg == null) {
 				go.SendMessage(method);

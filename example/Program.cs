@@ -1,5 +1,5 @@
-// Starts the game with the scene named on the command line (Menu_TrainSim when none) and runs the
-// commands read from standard input, one a line. --prefs FILE names the PlayerPrefs file.
+// Starts the game at its first scene, Menu_TrainSim, as a Unity build does, and runs the commands
+// read from standard input, one a line. --prefs FILE names the PlayerPrefs file.
 using System;
 
 namespace Example
@@ -8,16 +8,16 @@ namespace Example
 	{
 		public static int Main(string[] args)
 		{
-			string scene = "Menu_TrainSim", prefs = "truckgame.prefs";
+			string prefs = "truckgame.prefs";
 			for (int i = 0; i < args.Length; i++) {
 				if (args[i] == "--prefs" && i + 1 < args.Length) {
 					prefs = args[++i];
 				} else {
-					scene = args[i];
+					Console.WriteLine(args[i] + ": ignored; the game starts at Menu_TrainSim");
 				}
 			}
 			Host host = new Host(prefs);
-			host.Load(scene);
+			host.Load("Menu_TrainSim");
 			string line;
 			while ((line = Console.ReadLine()) != null) {
 				try {

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using Example;
 using UnityEngine;
 using Xunit;
@@ -308,5 +309,24 @@ public class MenuTests
 		string said = Run(h, "wait 2.5\ntap Btn_Store\nwait 1\ntap Btn_Buy_NoAds");
 		Assert.Equal("menu", Page());
 		Assert.DoesNotContain("Purchase of", said);
+	}
+
+	[Fact]
+	public void TheHostStartsAtTheMenuWhateverItIsToldAndSendsOnlyThePopupsCallBacks()
+	{
+		string prefs = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".prefs");
+		TextReader input = Console.In;
+		Console.SetIn(new StringReader("wait 2.5\nsend MenuGUI loadGame LEVEL9\nwait 1\n"));
+		string said;
+		try {
+			said = Captured.Output(() => Program.Main(new[] { "LEVEL9", "--prefs", prefs }));
+		} finally {
+			Console.SetIn(input);
+			File.Delete(prefs);
+		}
+		Assert.Contains("scene: Menu_TrainSim", said);
+		Assert.Contains("send: loadGame refused", said);
+		Assert.DoesNotContain("scene: L", said);
+		Assert.Equal("Menu_TrainSim", Application.loadedLevelName);
 	}
 }
