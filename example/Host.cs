@@ -15,6 +15,7 @@ namespace Example
 		public Host(string prefsPath = null)
 		{
 			Engine.Reset();
+			pressed = null;
 			Engine.SceneBuilder = Scenes.Build;
 			if (prefsPath != null) {
 				PlayerPrefs.Load(prefsPath);
@@ -70,6 +71,14 @@ namespace Example
 			case "tap/3":
 				Touch(Words(w, 1, n), 0);
 				break;
+			case "press/1":
+			case "press/2":
+			case "press/3":
+				Press(Words(w, 1, n));
+				break;
+			case "release/0":
+				Release();
+				break;
 			case "hold/2":
 			case "hold/3":
 				Touch(Words(w, 1, n - 1), Num(w[n]));
@@ -82,7 +91,11 @@ namespace Example
 				break;
 			case "key/1":
 			case "key/2":
-				Key(w[1], n > 1 ? Num(w[2]) : 0);
+				if (n > 1 && (w[2] == "down" || w[2] == "up")) {
+					KeyDown(w[1], w[2] == "down");
+				} else {
+					Key(w[1], n > 1 ? Num(w[2]) : 0);
+				}
 				break;
 			case "collide/2":
 			case "collide/3":
@@ -208,6 +221,34 @@ namespace Example
 			Input.SetTouches();
 		}
 
+		// The finger that press put down and release lifts.
+		static Vector2? pressed;
+
+		/// <summary>
+		/// A finger put down on NAME that stays there across later commands until release.
+		/// </summary>
+		static void Press(string name)
+		{
+			Vector2 p;
+			if (!ScreenPoint(name, out p)) {
+				return;
+			}
+			pressed = p;
+			Finger(p, Vector2.zero, TouchPhase.Began);
+			Input.SetTouches(Finger(0, p, Vector2.zero, TouchPhase.Stationary));
+		}
+
+		static void Release()
+		{
+			if (pressed == null) {
+				Console.WriteLine("release: no finger is down");
+				return;
+			}
+			Finger(pressed.Value, Vector2.zero, TouchPhase.Ended);
+			Lift();
+			pressed = null;
+		}
+
 		/// <summary>
 		/// tap (seconds 0): press, and a frame later release; hold: the finger stays that long.
 		/// </summary>
@@ -271,21 +312,43 @@ namespace Example
 		/// </summary>
 		static void Key(string name, float seconds)
 		{
-			string[] aliases = { "up", "UpArrow", "down", "DownArrow", "left", "LeftArrow", "right", "RightArrow" };
-			for (int i = 0; i < aliases.Length; i += 2) {
-				if (name.ToLowerInvariant() == aliases[i]) {
-					name = aliases[i + 1];
-				}
-			}
 			KeyCode key;
-			if (!Enum.TryParse(name, true, out key) || !Enum.IsDefined(typeof(KeyCode), key)) {
-				Console.WriteLine(name + ": no such key");
+			if (!KeyNamed(name, out key)) {
 				return;
 			}
 			Input.SetKey(key, true);
 			Frames(Math.Max(seconds, Engine.FrameSeconds));
 			Input.SetKey(key, false);
 			Engine.Step();
+		}
+
+		/// <summary>
+		/// key KEY down: the key goes down for a frame and stays down across later commands;
+		/// key KEY up: it is let go for a frame.
+		/// </summary>
+		static void KeyDown(string name, bool down)
+		{
+			KeyCode key;
+			if (KeyNamed(name, out key)) {
+				Input.SetKey(key, down);
+				Engine.Step();
+			}
+		}
+
+		// KEY by its KeyCode name or as up, down, left, right.
+		static bool KeyNamed(string name, out KeyCode key)
+		{
+			string[] aliases = { "up", "UpArrow", "down", "DownArrow", "left", "LeftArrow", "right", "RightArrow" };
+			for (int i = 0; i < aliases.Length; i += 2) {
+				if (name.ToLowerInvariant() == aliases[i]) {
+					name = aliases[i + 1];
+				}
+			}
+			if (!Enum.TryParse(name, true, out key) || !Enum.IsDefined(typeof(KeyCode), key)) {
+				Console.WriteLine(name + ": no such key");
+				return false;
+			}
+			return true;
 		}
 
 		static bool Both(string a, string b, out GameObject ga, out GameObject gb)

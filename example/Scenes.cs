@@ -438,7 +438,7 @@ namespace Example
 		{
 			GameObject truck = Obj(name);
 			truck.AddComponent<Rigidbody>();
-			truck.AddComponent<AudioSource>();
+			truck.AddComponent<AudioSource>().playOnAwake = true;
 			Collider body = Box(truck, 2.5f, 2, 5);
 			GameObject model = Obj("truck", truck, 0, 1, 0);
 			JControlledCar car = truck.AddComponent<JControlledCar>();

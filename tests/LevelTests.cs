@@ -11,8 +11,8 @@ public class LevelTests
 {
 	Host host;
 
-	// Loads LEVELn as the menu would leave it (level, goods, time, truck), before its first frame.
-	void Load(int level, string truck)
+	// The level, goods, time and truck as the menu leaves them for LEVELn.
+	internal static void Chosen(int level, string truck)
 	{
 		selectlevel.CurrentLevelNew = level;
 		selectlevel.goodscount = selectlevel.maxgoods[level - 1];
@@ -20,6 +20,12 @@ public class LevelTests
 		selectlevel.myLevelname = "LEVEL" + level;
 		selectedBikeData.selectedbike = truck;
 		JControlledCar.finshpointnogoods = false;
+	}
+
+	// Loads LEVELn as the menu would leave it, before its first frame.
+	void Load(int level, string truck)
+	{
+		Chosen(level, truck);
 		host = new Host();
 		host.Load("LEVEL" + level);
 	}
@@ -78,24 +84,25 @@ public class LevelTests
 	public void DriveAndReverseButtonsAndKeysDriveAndTheBrakeButtonBrakes()
 	{
 		JControlledCar car = Play(1, "truck1");
-		host.Run("hold GDrivee 0.3");
+		host.RunScript("press GDrivee\nwait 0.3");
 		Assert.Equal(0, car.CurrentGear);
 		Assert.Equal(0.5f, car.rigidbody.drag);
+		Assert.Equal(3 * car.gears[0], car.wheels[2].col.motorTorque);
+		host.Run("release");
+		Assert.Equal(0, car.wheels[2].col.motorTorque);
 		host.Run("tap Gbrake");
 		Assert.Equal(5f, car.rigidbody.drag);
 		Assert.Equal(new Color(0.5f, 0.5f, 0.5f, 0.5f), Host.Named("Gbrake").guiTexture.color);
 		host.Run("hold GReverse 0.3");
 		Assert.Equal(1, car.CurrentGear);
-		Input.SetKey(KeyCode.UpArrow, true);
-		host.Run("wait 0.1");
+		host.RunScript("key up down\nwait 0.1");
 		Assert.Equal(3 * car.gears[0], car.wheels[2].col.motorTorque);
-		Input.SetKey(KeyCode.UpArrow, false);
-		Input.SetKey(KeyCode.DownArrow, true);
-		host.Run("wait 0.1");
+		host.RunScript("key up up\nkey down down\nwait 0.1");
 		Assert.Equal(1, car.CurrentGear);
 		Assert.Equal(3.5f * car.gears[1], car.wheels[3].col.motorTorque);
 		Assert.Equal(0, car.wheels[0].col.motorTorque);
-		Input.SetKey(KeyCode.DownArrow, false);
+		host.Run("key down up");
+		Assert.Equal(0, car.wheels[3].col.motorTorque);
 	}
 
 	[Fact]
@@ -241,7 +248,7 @@ public class LevelTests
 	{
 		Play(3, "truck3");
 		AudioSource engine = Host.Named("truck3(Clone)").audio;
-		engine.Play();
+		Assert.True(engine.isPlaying);
 		selectlevel.goodscount = 1;
 		selectlevel.MaximumTime = 1;
 		string printed = Printed("collide truck3(Clone) ObstacleTrig\nwait 0.3");
@@ -328,7 +335,7 @@ public class LevelTests
 	{
 		Play(1, "truck4");
 		AudioSource engine = Host.Named("truck4(Clone)").audio;
-		engine.Play();
+		Assert.True(engine.isPlaying);
 		selectlevel.goodscount = selectlevel.mingoods[0];
 		host.Run("trigger truck4(Clone) Destination");
 		Assert.Equal(4, JControlledCar.camview);

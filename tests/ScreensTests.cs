@@ -167,6 +167,7 @@ public class ScreensTests
 	[Fact]
 	public void Job4_MyBatsPosFollowsCamFollow()
 	{
+		LevelTests.Chosen(1, "truck1");
 		Open("LEVEL1");
 		host.Run("wait 3");
 		Assert.True(Vector3.Distance(Host.Named("bats").transform.position, Camera.main.transform.position) < 0.1f);

@@ -6,6 +6,8 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public bool isPlaying { get; private set; }
+		// Set: the source starts playing when its object is made or activated, as in a prefab.
+		public bool playOnAwake;
 
 		public void Play() { isPlaying = true; }
 		public void Stop() { isPlaying = false; }

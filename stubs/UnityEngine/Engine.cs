@@ -174,8 +174,10 @@ namespace UnityEngine {
 		// ---- activation
 
 		internal static void Activate(GameObject go) {
-			foreach (Component c in go.components.ToArray())
+			foreach (Component c in go.components.ToArray()) {
 				if (c is MonoBehaviour) Activate((MonoBehaviour)c);
+				else if (c is AudioSource && ((AudioSource)c).playOnAwake) ((AudioSource)c).Play();
+			}
 		}
 
 		// Awake once, then OnEnable; the object is active in the hierarchy.
