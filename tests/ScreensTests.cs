@@ -379,6 +379,22 @@ public class ScreensTests
 	}
 
 	[Fact]
+	public void TheHelpersExampleShowsEachLibraryPartWithoutAGameScene()
+	{
+		string said = Captured.Output(() => {
+			Helpers.Run(host, Png(300, 260));
+			host.RunScript("send AndroidPopUp onPopUpCallBack 0\nsend IOSPopUp onPopUpCallBack 1\nsend WP8Message onPopUpCallBack\nwait 0.05");
+		});
+		Assert.Contains("ids: 1, 2; random string: ", said);
+		Assert.Contains("singleton: ExampleSingleton, the same on a second read: yes", said);
+		Assert.Contains("texture: 300 by 260", said);
+		Assert.Contains("AndroidPopUp answered: YES", said);
+		Assert.Contains("IOSPopUp answered: YES", said);
+		Assert.Contains("WP8Message answered: YES", said);
+		Assert.Equal("", Application.loadedLevelName);
+	}
+
+	[Fact]
 	public void SelectLevelOpensAllLevelsOnEachVisitButRefusesAPickAboveLevelsUnlocked()
 	{
 		PlayerPrefs.SetInt(gameEnum.LevelsUnlocked, 1);
