@@ -92,7 +92,7 @@ namespace Example
 			case "key/1":
 			case "key/2":
 				if (n > 1 && (w[2] == "down" || w[2] == "up")) {
-					KeyDown(w[1], w[2] == "down");
+					KeyHeld(w[1], w[2] == "down");
 				} else {
 					Key(w[1], n > 1 ? Num(w[2]) : 0);
 				}
@@ -326,11 +326,11 @@ namespace Example
 		/// key KEY down: the key goes down for a frame and stays down across later commands;
 		/// key KEY up: it is let go for a frame.
 		/// </summary>
-		static void KeyDown(string name, bool down)
+		static void KeyHeld(string name, bool held)
 		{
 			KeyCode key;
 			if (KeyNamed(name, out key)) {
-				Input.SetKey(key, down);
+				Input.SetKey(key, held);
 				Engine.Step();
 			}
 		}
