@@ -225,17 +225,19 @@ namespace Example
 		static Vector2? pressed;
 
 		/// <summary>
-		/// A finger put down on NAME that stays there across later commands until release.
+		/// A finger put down on NAME that stays there across later commands until release; false
+		/// when NAME is not on the screen.
 		/// </summary>
-		static void Press(string name)
+		static bool Press(string name)
 		{
 			Vector2 p;
 			if (!ScreenPoint(name, out p)) {
-				return;
+				return false;
 			}
 			pressed = p;
 			Finger(p, Vector2.zero, TouchPhase.Began);
 			Input.SetTouches(Finger(0, p, Vector2.zero, TouchPhase.Stationary));
+			return true;
 		}
 
 		static void Release()
@@ -254,17 +256,14 @@ namespace Example
 		/// </summary>
 		static void Touch(string name, float seconds)
 		{
-			Vector2 p;
-			if (!ScreenPoint(name, out p)) {
+			if (!Press(name)) {
 				return;
 			}
-			Finger(p, Vector2.zero, TouchPhase.Began);
 			int n = (int)Math.Round(seconds / Engine.FrameSeconds);
 			for (int i = 1; i < n; i++) {
-				Finger(p, Vector2.zero, TouchPhase.Stationary);
+				Engine.Step();
 			}
-			Finger(p, Vector2.zero, TouchPhase.Ended);
-			Lift();
+			Release();
 		}
 
 		/// <summary>
@@ -407,10 +406,12 @@ namespace Example
 		/// </summary>
 		static void Send(string name, string method, string arg)
 		{
-			GameObject go = Named(name);
 			if (Array.IndexOf(callBacks, method) < 0) {
 				Console.WriteLine("send: " + method + " refused; only a native popup's call-back is sent (" + string.Join(", ", callBacks) + ")");
-			} else if (go == null) {
+				return;
+			}
+			GameObject go = Named(name);
+			if (go == null) {
 				Console.WriteLine(name + ": not found");
 			} else if (arg == null) {
 				go.SendMessage(method);
