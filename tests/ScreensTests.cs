@@ -110,6 +110,13 @@ public class ScreensTests
 		Assert.Equal(75, Camera.main.fieldOfView, 3);
 		host.RunScript("pinch 1000\nwait 1");
 		Assert.Equal(25, Camera.main.fieldOfView, 3);
+		// Two fingers, then one lifted while the other stays down.
+		Touch left = new Touch { fingerId = 0, position = new Vector2(600, 400), phase = TouchPhase.Stationary };
+		Input.SetTouches(left, new Touch { fingerId = 1, position = new Vector2(700, 400), phase = TouchPhase.Stationary });
+		Engine.Step();
+		Input.SetTouches(left);
+		Assert.DoesNotContain("IndexOutOfRange", Captured.Output(Engine.Step));
+		Input.SetTouches();
 
 		host.Run("key W 0.5");
 		Assert.True(target.position.z > 14);

@@ -60,6 +60,7 @@ public class CameraTouchMovementControlMenu : MonoBehaviour
 		
 		if (Input.touches.Length == 1)
 		{
+            isMultiTouchEnabled = false;
             Debug.Log("Inside Menu Camera Touch");
 			Touch t1 = Input.touches[0];
             if (t1.position.x > touchLeftLimit)
