@@ -130,6 +130,7 @@ public class ScreensTests
 	public void Job3_SelectLevelTweensInPicksALevelStepsBikesAndGoesHome()
 	{
 		Loading.levelName = "";
+		PlayerPrefs.SetInt(gameEnum.LevelsUnlocked, 3);
 		Open("selectlevel");
 		Sized(225, 135, "home");
 		Sized(225, 135, "title");
@@ -402,13 +403,12 @@ public class ScreensTests
 	}
 
 	[Fact]
-	public void SelectLevelOpensAllLevelsOnEachVisitButRefusesAPickAboveLevelsUnlocked()
+	public void SelectLevelKeepsSavedProgressAndRefusesAPickAboveLevelsUnlocked()
 	{
-		PlayerPrefs.SetInt(gameEnum.LevelsUnlocked, 1);
+		PlayerPrefs.SetInt(gameEnum.LevelsUnlocked, 2);
 		selectlevel.CurrentLevelNew = 1;
 		Open("selectlevel");
-		Assert.Equal(15, PlayerPrefs.GetInt(gameEnum.LevelsUnlocked));
-		PlayerPrefs.SetInt(gameEnum.LevelsUnlocked, 2);
+		Assert.Equal(2, PlayerPrefs.GetInt(gameEnum.LevelsUnlocked));
 		host.Run("tap level3");
 		Assert.Equal(1, selectlevel.CurrentLevelNew);
 		Assert.Equal("selectlevel", Application.loadedLevelName);

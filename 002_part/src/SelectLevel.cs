@@ -57,9 +57,11 @@ public class selectlevel : MonoBehaviour
 	
 	
 	void Awake () {
-		// Runs before Start on every visit, so every level gate in MovementControl sees 15 and
-		// passes.
-		PlayerPrefs.SetInt(gameEnum.LevelsUnlocked, 15);
+		// Runs before Start on every visit; seeds level 1 alone when no progress is saved, and
+		// keeps saved progress for the level gates in MovementControl.
+		if(!PlayerPrefs.HasKey(gameEnum.LevelsUnlocked)){
+			PlayerPrefs.SetInt(gameEnum.LevelsUnlocked, 1);
+		}
 	}
 	
 	void Start () {
