@@ -93,6 +93,10 @@ public class LevelTests
 		host.Run("tap Gbrake");
 		Assert.Equal(5f, car.rigidbody.drag);
 		Assert.Equal(new Color(0.5f, 0.5f, 0.5f, 0.5f), Host.Named("Gbrake").guiTexture.color);
+		host.RunScript("press Gbrake\nwait 0.3");
+		Assert.True(multitouch.deAccelG);
+		Assert.Equal("BreakDown", Host.Named("Gbrake").guiTexture.texture.name);
+		host.Run("release");
 		host.Run("hold GReverse 0.3");
 		Assert.Equal(1, car.CurrentGear);
 		host.RunScript("key up down\nwait 0.1");

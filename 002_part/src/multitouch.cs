@@ -116,6 +116,8 @@ public class multitouch : MonoBehaviour
 				} 				
 				if (Gbrake.GetScreenRect().Contains(touch.position))
 				{
+					Gbrake.texture = BreakDown;
+					deAccelG = true;
 				} 
 				
 				// Reverse also sets accelG, so the accelerate flag is true whether driving forward
