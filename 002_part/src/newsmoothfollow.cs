@@ -53,11 +53,12 @@ public class newsmoothfollow : MonoBehaviour {
 		
 		playerpos = GameObject.Find("Playerpos");
 		selectedtruck = selectedBikeData.selectedbike;
-	// Falls back to truck5 when no truck was chosen; the resource of that name must exist for
-	// Instantiate to return an object.
+	// Falls back to truck5 when no truck was chosen, and records it as the choice that Update and
+	// the car read; the resource of that name must exist for Instantiate to return an object.
 	if(selectedtruck==null)
 	{
 		selectedtruck = "truck5";
+		selectedBikeData.selectedbike = selectedtruck;
 	}	
 	truck = Instantiate(Resources.Load(selectedtruck), playerpos.transform.position, playerpos.transform.rotation) as GameObject;
 		
