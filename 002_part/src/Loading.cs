@@ -34,6 +34,7 @@ public class Loading : MonoBehaviour
         }
         if (Application.GetStreamProgressForLevel(levelName) == 1) {
             StartCoroutine(wait());
+            enabled = false;
         }
     }
 

@@ -412,9 +412,10 @@ public class MenuGUI_FT : MonoBehaviour
             clickAnim(Btn_UnlockAllLevels, -0.02f, -0.02f);
             button_Sound.audio.Play();
         }
-        if (Btn_Mg_SL.GetScreenRect().Contains(position))
+        if (IamIn == "levelselection" && Btn_Mg_SL.GetScreenRect().Contains(position))
         {
-            // More-games opens on press here, unlike the other pages, which act on release.
+            // More-games opens on press here, on the level page only, unlike the other pages,
+            // which act on release.
             GameConfigs2015.moreGames();
             clickAnim(Btn_Mg_SL, -0.02f, -0.02f);
             button_Sound.audio.Play();
@@ -429,7 +430,7 @@ public class MenuGUI_FT : MonoBehaviour
             clickAnim(Btn_Back_SL, -0.02f, -0.02f);
             button_Sound.audio.Play();
         }
-        if (Btn_Mg_Store.GetScreenRect().Contains(position))
+        if (IamIn == "store" && Btn_Mg_Store.GetScreenRect().Contains(position))
         {
             GameConfigs2015.moreGames();
             clickAnim(Btn_Mg_Store, -0.02f, -0.02f);

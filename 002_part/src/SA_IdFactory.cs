@@ -10,6 +10,7 @@ using UnityEngine;
 public class SA_IdFactory {
 	
 	private const string PP_ID_KEY = "SA_IdFactory_Key";
+	private static System.Random random = new System.Random();
 
 	/// <summary>
 	/// Gets the next id.
@@ -34,7 +35,6 @@ public class SA_IdFactory {
 	public static string RandomString {
 		get {
 			string chars = "ABCDEFGHIJKLMNOPQRSTUVWXYZ0123456789";
-			var random = new System.Random();                        
 			// Eight characters, each picked from the 36 letters and digits above.
 			var result = new string(
 			                        Enumerable.Repeat(chars, 8) 

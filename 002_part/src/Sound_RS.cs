@@ -6,7 +6,7 @@ public Texture Sound_On_Texture;
 public static bool Sound;
 	// Use this for initialization
 	void Start () {
-		Sound = true;
+		Sound = AudioListener.volume != 0;
 	}
 	
 	// Update is called once per frame

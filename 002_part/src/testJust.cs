@@ -9,7 +9,7 @@ public class testJust : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		StartCoroutine("Ttl_2015Anim", 0);
+		StartCoroutine("Ttl_2015Anim");
 	}
 	
 	// Update is called once per frame

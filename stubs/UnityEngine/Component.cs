@@ -23,8 +23,16 @@ namespace UnityEngine {
 	public class Behaviour : Component {
 		bool isEnabled = true;
 
+		// A MonoBehaviour turned off gets no more Update or OnGUI; its coroutines go on.
 		public bool enabled {
 			get { return isEnabled; }
+			set {
+				isEnabled = value;
+				MonoBehaviour b = this as MonoBehaviour;
+				if (b == null) return;
+				if (value) Engine.Enable(b);
+				else Engine.Disable(b);
+			}
 		}
 	}
 
