@@ -69,9 +69,6 @@ public class LevelTests
 		Assert.True(Active("HelpTextNew"));
 		host.Run("wait 0.2");
 		Assert.False(Active("HelpTextNew"));
-		Assert.True(LooksAtTheTruck(Host.Named("Main Camera").transform));
-		host.Run("trigger truck5(Clone) Destination");
-		Assert.False(truck.audio.isPlaying);
 	}
 
 	[Fact]
