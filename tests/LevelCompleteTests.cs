@@ -51,7 +51,7 @@ public class LevelCompleteTests
 	}
 
 	[Fact]
-	public void Job1_AfterLevel3TheRateMePopupComesFirstAndOkOpensTheStoreThenThePanel()
+	public void AfterLevel3TheRateMePopupComesFirstAndOkOpensTheStoreThenThePanel()
 	{
 		Host host = Ready(3, 100);
 		PlayerPrefs.SetInt("RateMeShow", 0);
@@ -73,7 +73,7 @@ public class LevelCompleteTests
 	}
 
 	[Fact]
-	public void Job2_ThePanelTweensInScoresUnlocksKeepsTheBestTimeAndRunsItsPageAction()
+	public void ThePanelTweensInScoresUnlocksKeepsTheBestTimeAndRunsItsPageAction()
 	{
 		Host host = Ready(4, 100);
 		PlayerPrefs.SetInt(gameEnum.Score, 200);
@@ -103,7 +103,7 @@ public class LevelCompleteTests
 	}
 
 	[Fact]
-	public void Job3_APressShrinksTheButtonAndSoundsAndHomeLoadsTheMenuOnRelease()
+	public void APressShrinksTheButtonAndSoundsAndHomeLoadsTheMenuOnRelease()
 	{
 		Host host = Finish(5, 100, "wait 2.5\ndrag Btn_Home 0 -300\nwait 1.5");
 		Assert.True(Host.Named("Sound_Btn").audio.isPlaying);

@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The menu scene, Menu_TrainSim, driven through the host: issue 4's jobs and the rules they rest on.
+/// The menu scene, Menu_TrainSim, driven through the host: its jobs and the rules they rest on.
 /// </summary>
 public class MenuTests
 {

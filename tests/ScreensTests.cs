@@ -9,7 +9,7 @@ public class MadeSingleton : SA_Singleton<MadeSingleton> { }
 public class GoneSingleton : SA_Singleton<GoneSingleton> { }
 
 /// <summary>
-/// Issue 7: Loading, TruckSelection and selectlevel screens, the small scripts, native popups,
+/// Loading, TruckSelection and selectlevel screens, the small scripts, native popups,
 /// WWWTextureLoader, SA_IdFactory and SA_Singleton.
 /// </summary>
 public class ScreensTests
@@ -39,7 +39,7 @@ public class ScreensTests
 	// ---- job 1 ----
 
 	[Fact]
-	public void Job1_LoadingLoadsItsLevelASecondLaterWhileTheRotaterSpinsFadesAndCountsDots()
+	public void LoadingLoadsItsLevelASecondLaterWhileTheRotaterSpinsFadesAndCountsDots()
 	{
 		Loading.levelName = "selectlevel";
 		Open("Loading");
@@ -68,7 +68,7 @@ public class ScreensTests
 	// ---- job 2 ----
 
 	[Fact]
-	public void Job2_TruckSelectionUnlocksBySizesAndPicksATruck()
+	public void TruckSelectionUnlocksBySizesAndPicksATruck()
 	{
 		PlayerPrefs.SetInt(gameEnum.LevelsUnlocked, 8);
 		selectlevel.myLevelname = "LEVEL8";
@@ -87,7 +87,7 @@ public class ScreensTests
 	}
 
 	[Fact]
-	public void Job2_TheMenuCameraOrbitsZoomsAndMovesItsTargetWithinItsLimitsAndCoasts()
+	public void TheMenuCameraOrbitsZoomsAndMovesItsTargetWithinItsLimitsAndCoasts()
 	{
 		Open("TruckSelection");
 		Transform cam = Camera.main.transform;
@@ -127,7 +127,7 @@ public class ScreensTests
 	// ---- job 3 ----
 
 	[Fact]
-	public void Job3_SelectLevelTweensInPicksALevelStepsBikesAndGoesHome()
+	public void SelectLevelTweensInPicksALevelStepsBikesAndGoesHome()
 	{
 		Loading.levelName = "";
 		PlayerPrefs.SetInt(gameEnum.LevelsUnlocked, 3);
@@ -162,7 +162,7 @@ public class ScreensTests
 	// ---- job 4 ----
 
 	[Fact]
-	public void Job4_RotateMeAndRotateMe1TurnEachFrame()
+	public void RotateMeAndRotateMe1TurnEachFrame()
 	{
 		Open("menu");
 		Quaternion wheel = Host.Named("wheel").transform.rotation;
@@ -173,7 +173,7 @@ public class ScreensTests
 	}
 
 	[Fact]
-	public void Job4_MyBatsPosFollowsCamFollow()
+	public void MyBatsPosFollowsCamFollow()
 	{
 		LevelTests.Chosen(1, "truck1");
 		Open("LEVEL1");
@@ -182,7 +182,7 @@ public class ScreensTests
 	}
 
 	[Fact]
-	public void Job4_TestJustPlaysItsFourTitleFramesAndAgainAfterAPause()
+	public void TestJustPlaysItsFourTitleFramesAndAgainAfterAPause()
 	{
 		Open("menu");
 		GUITexture title = Gui("Title_2015");
@@ -207,7 +207,7 @@ public class ScreensTests
 	}
 
 	[Fact]
-	public void Job4_PlayAreaGUISizesTextureParkFromThe1280By800Page()
+	public void PlayAreaGUISizesTextureParkFromThe1280By800Page()
 	{
 		host.Load("LEVEL1");
 		Gui("Texture_Park").pixelInset = new Rect();
@@ -216,7 +216,7 @@ public class ScreensTests
 	}
 
 	[Fact]
-	public void Job4_MoreGamesScriptPrintsOnATap()
+	public void MoreGamesScriptPrintsOnATap()
 	{
 		Open("menu");
 		host.Run("wait 3");
@@ -224,7 +224,7 @@ public class ScreensTests
 	}
 
 	[Fact]
-	public void Job4_GoodsTriggerStandsInItsScene()
+	public void GoodsTriggerStandsInItsScene()
 	{
 		Open("LEVEL1");
 		Vector3 good = Host.Named("good1").transform.position;
@@ -236,7 +236,7 @@ public class ScreensTests
 	// ---- job 5 ----
 
 	[Fact]
-	public void Job5_AndroidMessageShowsAndReportsYesAndGoes()
+	public void AndroidMessageShowsAndReportsYesAndGoes()
 	{
 		MNDialogResult got = MNDialogResult.CLOSED;
 		string shown = Captured.Output(() => MNAndroidMessage.Create("Title", "Text").OnComplete += r => got = r);
@@ -247,7 +247,7 @@ public class ScreensTests
 	}
 
 	[Fact]
-	public void Job5_IOSMessageShowsAndReportsYesAndGoes()
+	public void IOSMessageShowsAndReportsYesAndGoes()
 	{
 		MNDialogResult got = MNDialogResult.CLOSED;
 		string shown = Captured.Output(() => MNIOSMessage.Create("Title", "Text", "Fine").OnComplete += r => got = r);
@@ -258,7 +258,7 @@ public class ScreensTests
 	}
 
 	[Fact]
-	public void Job5_WP8MessageReportsYesAndGoes()
+	public void WP8MessageReportsYesAndGoes()
 	{
 		MNDialogResult got = MNDialogResult.CLOSED;
 		MNWP8Message.Create("Title", "Text").OnComplete += r => got = r;
@@ -268,7 +268,7 @@ public class ScreensTests
 	}
 
 	[Fact]
-	public void Job5_WP8DialogReportsYesOnOkAndNoOnCancelAndMobileNativeDialogHandsItOn()
+	public void WP8DialogReportsYesOnOkAndNoOnCancelAndMobileNativeDialogHandsItOn()
 	{
 		MNDialogResult ok = MNDialogResult.CLOSED, cancel = MNDialogResult.CLOSED;
 		MNWP8Dialog.Create("Title", "Text").OnComplete += r => ok = r;
@@ -306,7 +306,7 @@ public class ScreensTests
 	}
 
 	[Fact]
-	public void Job6_WWWTextureLoaderLoadsAFileUrlsTexture()
+	public void WWWTextureLoaderLoadsAFileUrlsTexture()
 	{
 		Texture2D t = Load(Png(300, 260), host);
 		Assert.Equal(300, t.width);
@@ -316,7 +316,7 @@ public class ScreensTests
 	// ---- job 7 ----
 
 	[Fact]
-	public void Job7_IdsCountAcrossRunsRandomStringsAndSingletonsAreFoundOrMade()
+	public void IdsCountAcrossRunsRandomStringsAndSingletonsAreFoundOrMade()
 	{
 		string prefs = Path.GetTempFileName();
 		File.Delete(prefs);
