@@ -234,18 +234,19 @@ public class MenuGUI_FT : MonoBehaviour
     }
 
     /// <summary>
-    /// Hides the lock overlay for every level within the unlocked count. With J = 4, locks 0 to 3
-    /// are hidden and 4 onward are shown.
+    /// Hides the lock overlay for every level within the unlocked count. With 4 levels unlocked,
+    /// locks 0 to 3 are hidden and 4 onward are shown.
     /// </summary>
     private void CheckAllLocks()
     {
-        int J = PlayerPrefs.GetInt(gameEnum.LevelsUnlocked);
-        print("J :" + J);
+        int levelsUnlocked = PlayerPrefs.GetInt(gameEnum.LevelsUnlocked);
+        print("J :" + levelsUnlocked);
         // Covers all 12 indices, 0 to 11.
         for (int i = 0; i < 12; i++)
         {
-            // J is one-based while i is zero-based: level i + 1 is open when i + 1 <= J.
-            if (i < J)
+            // levelsUnlocked is one-based while i is zero-based: level i + 1 is open when
+            // i + 1 <= levelsUnlocked.
+            if (i < levelsUnlocked)
             {
                 LevelsLock[i].gameObject.SetActive(false);
             }
@@ -259,7 +260,7 @@ public class MenuGUI_FT : MonoBehaviour
 
     /// <summary>
     /// Input is split in two: the press gives feedback (MovementControl) and the release performs
-    /// the action (MovementControl2). The camera then eases toward the anchor of the current page.
+    /// the action (MovementControlUp). The camera then eases toward the anchor of the current page.
     /// </summary>
     void Update()
     {
@@ -272,7 +273,7 @@ public class MenuGUI_FT : MonoBehaviour
         }
         if (Input.GetMouseButtonUp(0))
         {
-            MovementControl2(Input.mousePosition);
+            MovementControlUp(Input.mousePosition);
         }
 
         if (Is_CamAt_Menu)
@@ -511,7 +512,7 @@ public class MenuGUI_FT : MonoBehaviour
     /// transition, before the onComplete callback updates IamIn, is dispatched to the previous
     /// page.
     /// </summary>
-    void MovementControl2(Vector2 position)
+    void MovementControlUp(Vector2 position)
     {
         //////menu Released
         if (IamIn == "menu")
@@ -1132,7 +1133,7 @@ public class MenuGUI_FT : MonoBehaviour
         {
             print("Level Selection Native popup");
             MobileNativeDialog dialog = new MobileNativeDialog("Unlock All Levels", "Do you want to Unlock All Levels?");
-            dialog.OnComplete += OnDialogClose;
+            dialog.OnComplete += OnLevelsDialogClose;
             PlayerPrefs.SetInt("lSelectionIndex", 0);
         }
     }
@@ -1140,7 +1141,7 @@ public class MenuGUI_FT : MonoBehaviour
     /// <summary>
     /// The YES answer buys SKU index 1, the unlock-all-levels product.
     /// </summary>
-    private void OnDialogClose(MNDialogResult result)
+    private void OnLevelsDialogClose(MNDialogResult result)
     {
         switch (result)
         {
@@ -1362,7 +1363,7 @@ public class MenuGUI_FT : MonoBehaviour
     /// Works the same way as RequestToBuyAllLevel, but for trains. It prompts on every third visit
     /// to train selection and is skipped when trains 2 to 5 are all unlocked.
     /// </summary>
-    void RequestToBuyAllShark(int _sSelectionIndex)
+    void RequestToBuyAllTrains(int _sSelectionIndex)
     {
 
         if (PlayerPrefs.GetString(gameEnum.Truck2UnLocked) == "true" && PlayerPrefs.GetString(gameEnum.Truck3UnLocked) == "true"
@@ -1376,7 +1377,7 @@ public class MenuGUI_FT : MonoBehaviour
         {
             print("Native Popup for unlock all Trains");
             MobileNativeDialog dialog = new MobileNativeDialog("Unlock All Trains", "Do you want to Unlock All Trains?");
-            dialog.OnComplete += OnDialogClose1;
+            dialog.OnComplete += OnTrainsDialogClose;
             PlayerPrefs.SetInt("sSelectionIndex", 0);
         }
     }
@@ -1384,7 +1385,7 @@ public class MenuGUI_FT : MonoBehaviour
     /// <summary>
     /// The YES answer buys SKU index 2, the unlock-all-trains product.
     /// </summary>
-    private void OnDialogClose1(MNDialogResult result)
+    private void OnTrainsDialogClose(MNDialogResult result)
     {
         switch (result)
         {
@@ -1402,7 +1403,7 @@ public class MenuGUI_FT : MonoBehaviour
     {
         sSelectionIndex = PlayerPrefs.GetInt("sSelectionIndex");
         sSelectionIndex++;
-        RequestToBuyAllShark(sSelectionIndex);
+        RequestToBuyAllTrains(sSelectionIndex);
 
         if (PlayerPrefs.GetString(gameEnum.Truck2UnLocked) == "true"
                  && PlayerPrefs.GetString(gameEnum.Truck3UnLocked) == "true"

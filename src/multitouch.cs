@@ -147,7 +147,7 @@ public class multitouch : MonoBehaviour
 			}
 			if(Input.GetMouseButtonUp(0))
 			{
-				MovementControl2(Input.mousePosition);
+				MovementControlUp(Input.mousePosition);
 			}
 			#endregion tab
 			
@@ -228,7 +228,7 @@ public class multitouch : MonoBehaviour
 	/// Whatever button the position hits, the closing lines reset all three buttons, so any release
 	/// clears every flag.
 	/// </summary>
-	void MovementControl2(Vector2 position)
+	void MovementControlUp(Vector2 position)
 	{
 	if(controls.activeInHierarchy){
 			if (GReverse.GetScreenRect().Contains(position))
@@ -260,7 +260,7 @@ public class multitouch : MonoBehaviour
             Gbrake.texture = BreakUp;
             deAccelG = false;
 		}
-	}////////// MovementControl2
+	}////////// MovementControlUp
 		
 	
 }
