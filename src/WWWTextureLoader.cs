@@ -10,7 +10,7 @@ public class WWWTextureLoader : MonoBehaviour {
 
 	
 	public static WWWTextureLoader Create() {
-		return new GameObject("WWWTextureLoader").AddComponent<WWWTextureLoader>() as WWWTextureLoader;
+		return new GameObject("WWWTextureLoader").AddComponent<WWWTextureLoader>();
 	}
 	
 	

@@ -21,7 +21,6 @@ public class fruitTrigger : MonoBehaviour
             MenuGUI_FT.NumberOfObjects--;
             print("MenuGUI_FT.NumberOfObjects : " + MenuGUI_FT.NumberOfObjects);
             print("MenuGUI_FT.NumberOfObjects/2 : " + MenuGUI_FT.LevelObjectsArray[selectlevel.CurrentLevelNew - 1] / 2);
-            float DividenVar = MenuGUI_FT.NumberOfObjects / MenuGUI_FT.LevelObjectsArray[selectlevel.CurrentLevelNew - 1];
             GameObject.Find("ObjectSound").gameObject.audio.Play();
             if (MenuGUI_FT.NumberOfObjects < MenuGUI_FT.LevelObjectsArray[selectlevel.CurrentLevelNew - 1] / 2) {
                 JControlledCar.mee.LevelFail();

@@ -245,7 +245,7 @@ public class newsmoothfollow : MonoBehaviour {
 	public float smooth1 = 6.0f;
 	
 	
-	UnityEngine.GUITexture timepatch;
+	GUITexture timepatch;
 	
 	newsmoothfollow script;
 	
