@@ -1120,9 +1120,7 @@ public class MenuGUI_FT : MonoBehaviour
     /// </summary>
     void RequestToBuyAllLevel(int _lSelectionIndex)
     {
-        // This reads the literal key "LevelsUnlocked", while other code uses
-        // gameEnum.LevelsUnlocked.
-        if (PlayerPrefs.GetInt("LevelsUnlocked") == 12)
+        if (PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) == 12)
         {
             return;
         }
@@ -1257,7 +1255,7 @@ public class MenuGUI_FT : MonoBehaviour
             iTween.FadeTo(Levels[5].gameObject, iTween.Hash("alpha", 0.5, "time", 0.5, "delay", 0.2, "easetype", "easeincubic"));
 
             // Leaving page 0 turns Back back to neutral alpha.
-            Btn_Back_SL.color = new Vector4(0.5f, 0.5f, 0.5f, 0.5f);
+            Btn_Back_SL.color = Released_Color;
 
         }
         if (LevelsPlace == 2)
@@ -1354,7 +1352,7 @@ public class MenuGUI_FT : MonoBehaviour
             iTween.ScaleTo(Levels[8].gameObject, iTween.Hash("x", 0, "y", 0, "time", 1, "delay", 0.5, "easetype", iTween.EaseType.easeOutElastic));
             iTween.FadeTo(Levels[8].gameObject, iTween.Hash("alpha", 0.5, "time", 0.5, "delay", 0.2, "easetype", "easeincubic"));
 
-            Btn_Next_SL.color = new Vector4(0.5f, 0.5f, 0.5f, 0.5f);
+            Btn_Next_SL.color = Released_Color;
         }
 
     }
@@ -1491,7 +1489,7 @@ public class MenuGUI_FT : MonoBehaviour
             Trucks[2].gameObject.SetActive(false);
             Trucks[3].gameObject.SetActive(false);
             Trucks[4].gameObject.SetActive(false);
-            Btn_Back_Ts.guiTexture.color = new Vector4(0.5f, 0.5f, 0.5f, 0.5f);
+            Btn_Back_Ts.guiTexture.color = Released_Color;
         }
         if (TruckCount == 3)
         {
@@ -1510,7 +1508,7 @@ public class MenuGUI_FT : MonoBehaviour
             Trucks[2].gameObject.SetActive(false);
             Trucks[3].gameObject.SetActive(true);
             Trucks[4].gameObject.SetActive(false);
-            Btn_Next_Ts.guiTexture.color = new Vector4(0.5f, 0.5f, 0.5f, 0.5f);
+            Btn_Next_Ts.guiTexture.color = Released_Color;
         }
         if (TruckCount == 5)
         {
