@@ -39,7 +39,7 @@ public class newsmoothfollow : MonoBehaviour {
 	{
 		timepatch=GameObject.Find("timerpatch").guiTexture;
 		guiControl.buttoncalculations(timepatch.gameObject.guiTexture.pixelInset.width, timepatch.gameObject.guiTexture.pixelInset.height, 1280f, 480f);
-		timepatch.pixelInset = new Rect(0, 0, Screen.width/guiControl.ydashval, Screen.width/guiControl.zval);
+		timepatch.pixelInset = new Rect(0, 0, Screen.width/guiControl.widthDivisor, Screen.width/guiControl.heightDivisor);
 		
 		timepatch.gameObject.SetActive(false);
 		

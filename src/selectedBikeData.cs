@@ -33,10 +33,10 @@ public class selectedBikeData : MonoBehaviour {
 		fbShareButton = GameObject.Find ("fbshare").guiTexture;
 
 		// Called before the inset is set, because the next line divides Screen.width by
-		// guiControl.ydashval and zval.
+		// guiControl.widthDivisor and heightDivisor.
 		guiControl.buttoncalculations (fbShareButton.gameObject.guiTexture.pixelInset.width,
 		                               fbShareButton.gameObject.guiTexture.pixelInset.height, 1280f, 480f);
-		fbShareButton.pixelInset = new Rect (0, 0, Screen.width / guiControl.ydashval, Screen.width / guiControl.zval);
+		fbShareButton.pixelInset = new Rect (0, 0, Screen.width / guiControl.widthDivisor, Screen.width / guiControl.heightDivisor);
 
 		
 		// The share button stays visible only until truck2 is unlocked. Its visibility is what

@@ -70,7 +70,7 @@ public class selectlevel : MonoBehaviour
 		home.transform.position= _inithomepos;
 		guiControl.buttoncalculations(home.gameObject.guiTexture.pixelInset.width, 
 		                              home.gameObject.guiTexture.pixelInset.height,1280f, 480);
-		home.pixelInset = new Rect(0, 0, Screen.width/guiControl.ydashval,Screen.width/guiControl.zval);
+		home.pixelInset = new Rect(0, 0, Screen.width/guiControl.widthDivisor,Screen.width/guiControl.heightDivisor);
 		
 		iTween.MoveTo(home.gameObject,iTween.Hash("z",_homepos.z,"x",_homepos.x,"y",_homepos.y,"time",0.5f,"delay",1,"easetype", "easeOutQuint"));
 		
@@ -79,7 +79,7 @@ public class selectlevel : MonoBehaviour
 		
 		guiControl.buttoncalculations(title.gameObject.guiTexture.pixelInset.width, 
 		                              title.gameObject.guiTexture.pixelInset.height,1280f, 480f);
-		title.pixelInset = new Rect(0, 0, Screen.width/guiControl.ydashval,Screen.width/guiControl.zval);
+		title.pixelInset = new Rect(0, 0, Screen.width/guiControl.widthDivisor,Screen.width/guiControl.heightDivisor);
 
 		
 		iTween.MoveTo(title.gameObject,iTween.Hash("z",_titlepos.z,"x",_titlepos.x,"y",_titlepos.y,"time",0.5f,"delay",0,"easetype", "easeOutQuint"));

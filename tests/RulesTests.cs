@@ -76,7 +76,7 @@ public class RulesTests
 	{
 		Screen.SetResolution(1920, 1080, true);
 		guiControl.buttoncalculations(128, 64, 1280, 480);
-		Assert.Equal(192, Screen.width / guiControl.ydashval, 3);
-		Assert.Equal(96, Screen.width / guiControl.zval, 3);
+		Assert.Equal(192, Screen.width / guiControl.widthDivisor, 3);
+		Assert.Equal(96, Screen.width / guiControl.heightDivisor, 3);
 	}
 }
