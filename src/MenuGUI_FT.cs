@@ -126,9 +126,6 @@ public class MenuGUI_FT : MonoBehaviour
 
         Sound = true;
         TruckCount = 1;
-        for (int c = 0; c < 4; c++)
-		{
-		}
         // Runs before the lock check so the intro tweens start on the first frame. The page
         // becomes "menu" only when the Btn_Store fade finishes, and releases are ignored until
         // then.

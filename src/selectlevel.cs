@@ -52,9 +52,6 @@ public class selectlevel : MonoBehaviour
 	int[] numbers = { 1000,2000, 3000,4000,5000,6000,7000,8000,9000,10000,12000,15000,20000};
 	
 
-	public selectlevel() {
-	}
-	
 	
 	void Awake () {
 		// Runs before Start on every visit; seeds level 1 alone when no progress is saved, and
