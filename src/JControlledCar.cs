@@ -371,29 +371,29 @@ public class JControlledCar : JCar
 
 
 
-	void OnTriggerEnter(Collider cold){
+	void OnTriggerEnter(Collider other){
 
-		if (cold.gameObject.name == "ObstacleTrig") {
+		if (other.gameObject.name == "ObstacleTrig") {
 			LevelFail ();
 				}
 
-		if (cold.gameObject.name == "stonehitter") {
+		if (other.gameObject.name == "stonehitter") {
 					// The trigger is destroyed so this stone drop happens only once.
-					Destroy (cold.gameObject);
+					Destroy (other.gameObject);
 			fallingston.gameObject.SetActive (true);
 			print("now truuuuu");
 				}
 
-		if (cold.gameObject.name == "stonehitter1") {
-						Destroy (cold.gameObject);
+		if (other.gameObject.name == "stonehitter1") {
+						Destroy (other.gameObject);
 			
 				
 			fallingston1.gameObject.SetActive (true);
 			print("now truuuuu");
 				}
 
-		if (cold.gameObject.name == "stonehitter2") {
-						Destroy (cold.gameObject);
+		if (other.gameObject.name == "stonehitter2") {
+						Destroy (other.gameObject);
 			
 				
 			fallingston2.gameObject.SetActive (true);
@@ -401,27 +401,27 @@ public class JControlledCar : JCar
 				}
 
 
-		if (cold.gameObject.name == "Cube1") {
+		if (other.gameObject.name == "Cube1") {
 						cube1Hit = true;
 						print ("tempCount" + tempCount);
 				}
 
 
-		if (cold.gameObject.name == "Cube2") {
+		if (other.gameObject.name == "Cube2") {
 			cube2Hit = true;
 			print("tempCount" + tempCount);
 		}
 
 
 
-		if (cold.gameObject.name == "Cube3") {
+		if (other.gameObject.name == "Cube3") {
 			cube3Hit = true;
 			print("tempCount" + tempCount);
 			}
 
 
 
-		if (cold.gameObject.name == "Destination") {
+		if (other.gameObject.name == "Destination") {
 			// Completion waits 2.2 seconds of scaled time after arrival.
 			Invoke("CallLevelComplete",2.2f);
 			camview=4;
